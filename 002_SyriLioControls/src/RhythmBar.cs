@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+using SyriLio.Core;
+ 
+namespace SyriLio.Controls {
+	/// <summary>
+	/// Records space-bar taps as whole milliseconds since Start. After End it draws each tap as a
+	/// red tick, scaled so the latest tap lands at the right edge.
+	/// </summary>
+	public class RhythmBar : Control   {
+        private NoteCollection dataSource=new NoteCollection();
+        private DateTime timer;
+		private bool Active = false;
+		ArrayList al = new ArrayList();
+        public RhythmBar()  {
+            //Control Buttons
+            Button bs = new Button();
+			bs.Text="Start";
+			bs.Click+=new EventHandler(btnStart_Click);
+			bs.Location=new Point(0,0);
+			Button be = new Button();
+			be.Text="End";
+			be.Click+=new EventHandler(btnEnd_Click);
+			be.Location=new Point(80,0);
+			this.Controls.Add(be);
+			this.Controls.Add(bs);
+
+            
+            Note an = new Note(Key._,4);
+			an.DeltaTime=0;
+			an.Duration=4;
+            dataSource.Add(an);
+			
+			an = new Note(Key.Cs,4);
+			an.DeltaTime=120;
+			an.Duration=4;
+            dataSource.Add(an);
+
+            an = new Note(Key.Eb,4);
+			an.DeltaTime=120;
+			an.Duration=4;
+            dataSource.Add(an);
+        }
+
+		public void Start()	{
+            Active = true;
+            // Clears the previous taps so each Start begins a new recording.
+            al.Clear();
+            timer=System.DateTime.Now;
+			this.Invalidate();
+		}
+
+		public void End() {
+            Active = false;
+           
+            this.Invalidate();
+        }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if(!Active) {
+				// With no taps the loop does not run, so no division by the zero maximum happens.
+				int sm=GetMax(al);
+				double matched=Convert.ToDouble(sm);
+
+				int f=0;
+				foreach(int ms in al) {
+                    double nr=Convert.ToDouble(ms);
+                    // For example, taps at 250, 500 and 1000 ms in a 200-px bar give x 49, 99 and
+                    // 199.
+                    double x=(nr/matched)*this.Width-1;
+					double ypos = (nr/matched)*this.Height-1;
+					int ix=Convert.ToInt32(x);int by=Convert.ToInt32(ypos);
+					e.Graphics.DrawLine(System.Drawing.Pens.Red,ix,30,ix,40);
+					f+=2;
+				}
+			}
+			base.OnPaint(e);
+		}
+		
+		private int GetMax(ArrayList al)
+		{
+			int ie = 0;
+			foreach(int nx in al) {if(nx>ie)ie=nx;}
+			return ie;
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			// Keys are ignored while inactive, and base.OnKeyPress is reached only while active.
+			if(Active)
+			{
+				if(e.KeyChar==' ') {
+                    TimeSpan ts=DateTime.Now-timer;
+
+                    string z = ts.TotalMilliseconds.ToString();
+                    int indx=z.IndexOf('.');
+                    // Cutting the text at '.' drops the fraction, so 1234.567 is stored as 1234.
+                    if(indx!=-1)z = z.Substring(0,z.IndexOf('.'));
+
+                    int ms=int.Parse(z);
+					al.Add(ms);
+					this.Focus();
+				}
+				base.OnKeyPress (e);
+			}
+		}
+		private void btnStart_Click(object sender, System.EventArgs e)
+		{
+			Start();
+			
+			// Moves focus off the Start button so that pressing the space bar records a tap
+			// instead of clicking the button again.
+			this.Focus();
+		}
+
+		private void btnEnd_Click(object sender, System.EventArgs e)
+		{
+			End();
+		}
+    }    
+}
