@@ -386,7 +386,7 @@ namespace WinEBP.Subforms
 			// 
 			// intervalView1
 			// 
-			this.intervalView1.IntervalDirection = SyriLio.Core.Direction.Up;
+			this.intervalView1.IntervalDirection = SyriLio.Core.Direction.Above;
 			this.intervalView1.Location = new System.Drawing.Point(480, 16);
 			this.intervalView1.Name = "intervalView1";
 			this.intervalView1.RestrictToScale = null;
@@ -594,12 +594,12 @@ namespace WinEBP.Subforms
 
 		private void rbUp_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (rbUp.Checked) intervalView1.IntervalDirection = Direction.Up;
+			if (rbUp.Checked) intervalView1.IntervalDirection = Direction.Above;
 		}
 
 		private void rbDown_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (rbDown.Checked) intervalView1.IntervalDirection = Direction.Down;
+			if (rbDown.Checked) intervalView1.IntervalDirection = Direction.Below;
 		}
 
 		private void rbBoth_CheckedChanged(object sender, System.EventArgs e)
@@ -637,7 +637,7 @@ namespace WinEBP.Subforms
 			nc.Clear();
 			nc.Add(n);
 			Note n2;
-			if(intervalView1.IntervalDirection == Direction.Up)
+			if(intervalView1.IntervalDirection == Direction.Above)
 				n2 = n.TransposeUp ((int)e.Interval);
 			else
 				n2 = n.TransposeDown ((int)e.Interval);
@@ -722,11 +722,11 @@ namespace WinEBP.Subforms
 		{
 			// guess holds the root plus each correctly named note, so guess.Count is the index in
 			// answer of the next note to name.
-			int interval = (int)answer[0] - (int)answer[guess.Count];
+			int interval = answer[0] - answer[guess.Count];
 			SyriLio.Core.Interval myint = (SyriLio.Core.Interval) Enum.Parse(typeof(SyriLio.Core.Interval), interval.ToString());
 			if (e.Interval == myint)
 			{
-				if (intervalView1.IntervalDirection == Direction.Up)
+				if (intervalView1.IntervalDirection == Direction.Above)
 					guess.Add(answer[0].TransposeUp((int)e.Interval));
 				else
 					guess.Add(answer[0].TransposeDown((int)e.Interval));
@@ -738,7 +738,7 @@ namespace WinEBP.Subforms
 				wrong++;
 				totalWrong++;
 				indicator1.Answer = false;
-				score.Attempts.Add(new SyriLio.Core.Attempt(e.Interval.ToString(), DateTime.Now, System.Int32.MaxValue, null));
+				score.Attempts.Add(new SyriLio.Core.Attempt(e.Interval.ToString(), DateTime.Now));
 			}
 			// Both collections start with the root, so equal counts mean every played note has
 			// been named.
@@ -768,11 +768,11 @@ namespace WinEBP.Subforms
 			SyriLio.Core.NoteCollection tmp = new SyriLio.Core.NoteCollection();
 			Note root = new Note(nsRoot.Key, nsRoot.Octave);
 			tmp.Add(root);
-			if (intervalView1.IntervalDirection == Direction.Down)
+			if (intervalView1.IntervalDirection == Direction.Below)
 			{
 				tmp.Add(root.TransposeDown((int)e.Interval));
 			}
-			if (intervalView1.IntervalDirection == Direction.Up)
+			if (intervalView1.IntervalDirection == Direction.Above)
 			{
 				tmp.Add(root.TransposeUp((int)e.Interval));
 			}

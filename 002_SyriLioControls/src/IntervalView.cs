@@ -15,15 +15,15 @@ namespace SyriLio.Controls
 	public class IntervalView : UserControl
 	{
 		/// <summary>
-		/// Up matches the designer state, where Above is checked and Below is disabled. The field
+		/// Above matches the designer state, where Above is checked and Below is disabled. The field
 		/// initializer bypasses the setter, so changing this default also means changing that
 		/// designer state.
 		/// </summary>
-		private Direction intervalDirection = Direction.Up;	
+		private Direction intervalDirection = Direction.Above;	
 		public Direction IntervalDirection
 		{
 			get{return this.intervalDirection;}
-			// Up and Down lock the choice by disabling the other radio button. Undeterminated
+			// Above and Below lock the choice by disabling the other radio button. Both
 			// clears both, so the user must pick one before any select or play click is accepted.
 			// Checking a radio button here re-enters its CheckedChanged handler, which writes back
 			// the same direction. This setter does not touch the interval buttons.
@@ -32,14 +32,14 @@ namespace SyriLio.Controls
 				this.intervalDirection = value;
 					switch(this.intervalDirection)
 					{
-						case Direction.Up:
+						case Direction.Above:
 							this.rbAbove.Enabled = true;
 							this.rbAbove.Checked = true;
 							this.rbBelow.Checked = false;
 							this.rbBelow.Enabled = false;
 						break;
 					
-						case Direction.Down:
+						case Direction.Below:
 							this.rbAbove.Checked = false;
 							this.rbAbove.Enabled = false;
 							this.rbBelow.Enabled = true;
@@ -47,8 +47,8 @@ namespace SyriLio.Controls
 						break;
 					
 						// With both unchecked, neither CheckedChanged handler changes the field,
-						// so it stays Undeterminated until the user picks a side.
-						case Direction.Undeterminated:
+						// so it stays Both until the user picks a side.
+						case Direction.Both:
 							this.rbAbove.Enabled = true;
 							this.rbAbove.Checked = false;
 							this.rbBelow.Enabled = true;
@@ -95,19 +95,19 @@ namespace SyriLio.Controls
 		{
 			// Unison alone uses >=, so a limit equal to Unison's own value still leaves it enabled
 			// while every other button goes off.
-			this.btnUnison.Enabled				= ((this.semitones >= (int)Interval.Unison)				&& this.btnUnison.Enabled);
-			this.btnMinorSecond.Enabled			= ((this.semitones > (int)Interval.Unison)				&& this.btnMinorSecond.Enabled);
-			this.btnMajorSecond.Enabled			= ((this.semitones > (int)Interval.MinorSecond)			&& this.btnMajorSecond.Enabled);
-			this.btnMinorThird.Enabled			= ((this.semitones > (int)Interval.MajorSecond)			&& this.btnMinorThird.Enabled);
-			this.btnMajorThird.Enabled			= ((this.semitones > (int)Interval.MinorThird)			&& this.btnMajorThird.Enabled);
-			this.btnPerfectFourth.Enabled		= ((this.semitones > (int)Interval.MajorThird)			&& this.btnPerfectFourth.Enabled);
-			this.btnDiminishedFifth.Enabled		= ((this.semitones > (int)Interval.PerfectFourth)		&& this.btnDiminishedFifth.Enabled);
-			this.btnPerfectFifth.Enabled		= ((this.semitones > (int)Interval.DiminishedFifth)		&& this.btnPerfectFifth.Enabled);
-			this.btnMinorSixth.Enabled			= ((this.semitones > (int)Interval.PerfectFifth)		&& this.btnMinorSixth.Enabled);
-			this.btnMajorSixth.Enabled			= ((this.semitones > (int)Interval.MinorSixth)			&& this.btnMajorSixth.Enabled);
-			this.btnMinorSeventh.Enabled		= ((this.semitones > (int)Interval.MajorSixth)			&& this.btnMinorSeventh.Enabled);
-			this.btnMajorSeventh.Enabled		= ((this.semitones > (int)Interval.MinorSeventh)		&& this.btnMajorSeventh.Enabled);
-			this.btnOctave.Enabled				= ((this.semitones > (int)Interval.MajorSeventh)		&& this.btnOctave.Enabled);
+			this.btnUnison.Enabled				= ((this.semitones >= (int)Interval.U)				&& this.btnUnison.Enabled);
+			this.btnMinorSecond.Enabled			= ((this.semitones > (int)Interval.U)				&& this.btnMinorSecond.Enabled);
+			this.btnMajorSecond.Enabled			= ((this.semitones > (int)Interval.m2)			&& this.btnMajorSecond.Enabled);
+			this.btnMinorThird.Enabled			= ((this.semitones > (int)Interval.M2)			&& this.btnMinorThird.Enabled);
+			this.btnMajorThird.Enabled			= ((this.semitones > (int)Interval.m3)			&& this.btnMajorThird.Enabled);
+			this.btnPerfectFourth.Enabled		= ((this.semitones > (int)Interval.M3)			&& this.btnPerfectFourth.Enabled);
+			this.btnDiminishedFifth.Enabled		= ((this.semitones > (int)Interval.P4)		&& this.btnDiminishedFifth.Enabled);
+			this.btnPerfectFifth.Enabled		= ((this.semitones > (int)Interval.d5)		&& this.btnPerfectFifth.Enabled);
+			this.btnMinorSixth.Enabled			= ((this.semitones > (int)Interval.P5)		&& this.btnMinorSixth.Enabled);
+			this.btnMajorSixth.Enabled			= ((this.semitones > (int)Interval.m6)			&& this.btnMajorSixth.Enabled);
+			this.btnMinorSeventh.Enabled		= ((this.semitones > (int)Interval.M6)			&& this.btnMinorSeventh.Enabled);
+			this.btnMajorSeventh.Enabled		= ((this.semitones > (int)Interval.m7)		&& this.btnMajorSeventh.Enabled);
+			this.btnOctave.Enabled				= ((this.semitones > (int)Interval.M7)		&& this.btnOctave.Enabled);
 		}
 
 		private Scale restrictToScale;
@@ -141,55 +141,55 @@ namespace SyriLio.Controls
 				Interval i = (Interval)interval;
 				switch(i)
 				{
-					case Interval.Unison:
+					case Interval.U:
 						this.btnUnison.Enabled = true;
 					break;
 
-					case Interval.MinorSecond:
+					case Interval.m2:
 						this.btnMinorSecond.Enabled = true;
 					break;
 
-					case Interval.MajorSecond:
+					case Interval.M2:
 						this.btnMajorSecond.Enabled = true;
 					break;
 
-					case Interval.MinorThird:
+					case Interval.m3:
 						this.btnMinorThird.Enabled = true;
 					break;
 
-					case Interval.MajorThird:
+					case Interval.M3:
 						this.btnMajorThird.Enabled = true;
 					break;
 
-					case Interval.PerfectFourth:
+					case Interval.P4:
 						this.btnPerfectFourth.Enabled = true;
 					break;
 
-					case Interval.DiminishedFifth:
+					case Interval.d5:
 						this.btnDiminishedFifth.Enabled = true;
 					break;
 
-					case Interval.PerfectFifth:
+					case Interval.P5:
 						this.btnPerfectFifth.Enabled = true;
 					break;
 
-					case Interval.MinorSixth:
+					case Interval.m6:
 						this.btnMinorSixth.Enabled = true;
 					break;
 
-					case Interval.MajorSixth:
+					case Interval.M6:
 						this.btnMajorSixth.Enabled = true;
 					break;
 
-					case Interval.MinorSeventh:
+					case Interval.m7:
 						this.btnMinorSeventh.Enabled = true;
 					break;
 
-					case Interval.MajorSeventh:
+					case Interval.M7:
 						this.btnMajorSeventh.Enabled = true;
 					break;
 
-					case Interval.Octave:
+					case Interval.O:
 						this.btnOctave.Enabled = true;
 					break;
 				}
@@ -699,7 +699,7 @@ namespace SyriLio.Controls
 		}
 		/// <summary>
 		/// Returns false only when both radio buttons are unchecked, which the direction setter
-		/// produces for Undeterminated. It then shows a modal message, and the caller drops the
+		/// produces for Both. It then shows a modal message, and the caller drops the
 		/// click without raising any event.
 		/// </summary>
 		private bool AboveBelowSelected()
@@ -715,7 +715,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Unison);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.U);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -723,7 +723,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSecond);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m2);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -732,7 +732,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSecond);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M2);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -741,7 +741,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorThird);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m3);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -750,7 +750,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorThird);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M3);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -759,7 +759,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFourth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P4);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -768,7 +768,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.DiminishedFifth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.d5);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -777,7 +777,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFifth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P5);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -786,7 +786,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSixth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m6);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -795,7 +795,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSixth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M6);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -804,7 +804,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSeventh);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m7);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -813,7 +813,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSeventh);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M7);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
@@ -822,86 +822,86 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Octave);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.O);
 				if(this.IntervalSelectedEvent != null  ){this.IntervalSelectedEvent(this, eventArgs);}
 			}
 		}
 		//Mouse enter for interval
 		private void btnUnison_Enter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Unison);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.U);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMinorSecond_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSecond);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m2);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMajorSecond_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSecond);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M2);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMinorThird_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorThird);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m3);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMajorThird_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorThird);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M3);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnPerfectFourth_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFourth);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P4);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnDiminishedFifth_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.DiminishedFifth);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.d5);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnPerfectFifth_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFifth);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P5);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMinorSixth_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSixth);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m6);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMajorSixth_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSixth);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M6);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMinorSeventh_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSeventh);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m7);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnMajorSeventh_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSeventh);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M7);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
 		private void btnOctave_MouseEnter(object sender, System.EventArgs e)
 		{
-			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Octave);
+			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.O);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}
 		}
 
@@ -910,7 +910,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Unison);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.U);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -919,7 +919,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSecond);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m2);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -928,7 +928,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSecond);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M2);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -937,7 +937,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorThird);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m3);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -946,7 +946,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorThird);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M3);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -955,7 +955,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFourth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P4);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -964,7 +964,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.DiminishedFifth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.d5);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -973,7 +973,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.PerfectFifth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.P5);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -982,7 +982,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSixth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m6);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -991,7 +991,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSixth);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M6);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -1000,7 +1000,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MinorSeventh);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.m7);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -1009,7 +1009,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.MajorSeventh);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.M7);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -1018,7 +1018,7 @@ namespace SyriLio.Controls
 		{
 			if(this.AboveBelowSelected())
 			{
-				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.Octave);
+				IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.O);
 				if(this.IntervalPlayEvent != null  ){this.IntervalPlayEvent(this, eventArgs);}
 			}
 		}
@@ -1029,12 +1029,12 @@ namespace SyriLio.Controls
 		/// </summary>
 		private void rbAbove_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if(this.rbAbove.Checked){this.intervalDirection = Direction.Up;}
+			if(this.rbAbove.Checked){this.intervalDirection = Direction.Above;}
 		}
 
 		private void rbBelow_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if(this.rbBelow.Checked){this.intervalDirection = Direction.Down;}
+			if(this.rbBelow.Checked){this.intervalDirection = Direction.Below;}
 		}
 		#endregion
 		/// <summary>

@@ -28,17 +28,17 @@ namespace SyriLio.Controls {
 			this.Controls.Add(bs);
 
             
-            Note an = new Note(Key._,4);
+            Note an = new Note(Key.C,4);
 			an.DeltaTime=0;
 			an.Duration=4;
             dataSource.Add(an);
 			
-			an = new Note(Key.Cs,4);
+			an = new Note(Key.CS,4);
 			an.DeltaTime=120;
 			an.Duration=4;
             dataSource.Add(an);
 
-            an = new Note(Key.Eb,4);
+            an = new Note(Key.EF,4);
 			an.DeltaTime=120;
 			an.Duration=4;
             dataSource.Add(an);

@@ -120,9 +120,9 @@ namespace SyriLio.Controls {
 					btn.Text = bld.Text;
 					
 					Engine eng = Engine.GetInstance();
-					// Every scale is rooted at Key._ in octave 4, and bld.Tag selects the formula
+					// Every scale is rooted at Key.C in octave 4, and bld.Tag selects the formula
 					// from ScaleFormulas.
-					Scale s = new Scale(new Note(Key._,4),eng.ScaleFormulas[bld.Tag]);
+					Scale s = new Scale(new Note(Key.C,4),eng.ScaleFormulas[bld.Tag]);
 					btn.Tag=s;
 					// Rows are 28 px apart, so the third item (i=2) sits at y 56.
 					btn.Location=new Point(0,i*28);
