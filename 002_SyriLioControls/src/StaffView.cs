@@ -10,7 +10,7 @@ namespace SyriLio.Controls {
     /// </summary>
     public class StaffView : Control {
         private NoteCollection dataSource=new NoteCollection();
-        private Bitmap b=new global::System.Drawing.Bitmap("C:\\DEV\\EBP\\RESOURCES\\STAFFVIEW.GIF");
+        private Bitmap b=new Bitmap(typeof(StaffView).Assembly.GetManifestResourceStream("SyriLio.Controls.StaffView.gif"));
 		private Color rootColor = Color.Black;
         private Color otherColor = Color.Red;
 
