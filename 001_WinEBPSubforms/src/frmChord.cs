@@ -411,7 +411,7 @@ namespace WinEBP.Subforms
 			Button clicked = (Button)sender;
 			Chord choice = (Chord)clicked.Tag;
 
-			if(answer.Equals(choice) == true)
+			if(answer.Formula == choice.Formula)
 			{
 				questions++;
 				// Disables the list so later clicks cannot count against an already answered

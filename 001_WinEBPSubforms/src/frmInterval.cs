@@ -692,7 +692,7 @@ namespace WinEBP.Subforms
 					x = root.TransposeDown(interval);
 					answer.Add(x);
 				}
-				else
+				else if (!rbBoth.Checked)
 					answer.Add(x);
 
 				if (rbBoth.Checked)
@@ -745,9 +745,9 @@ namespace WinEBP.Subforms
 			if (guess.Count == answer.Count)
 			{
 				questions++;
-				// Drops the last three characters, which on Windows are the "?" and line break
-				// that IntervalEnterEvent writes after the pending note.
-				lblShow.Text = lblShow.Text.Substring (0, lblShow.Text.Length - 3 );
+				// Drops the "?" and line break that IntervalEnterEvent writes after the pending
+				// note.
+				lblShow.Text = lblShow.Text.Substring (0, lblShow.Text.Length - 1 - Environment.NewLine.Length );
 				lblHint.Text = "Correct!!";
 				Reset();
 				// Reset greys out the indicator, so the answer flag is set again after it.

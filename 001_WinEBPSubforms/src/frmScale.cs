@@ -517,7 +517,7 @@ namespace WinEBP.Subforms
 		}
 
 		/// <summary>
-		/// Matching is by Name. A right pick counts one question and saves the score with every
+		/// Matching is by the scale type (the formula). A right pick counts one question and saves the score with every
 		/// wrong attempt already added. Reset then disables the list until the next Start. A wrong
 		/// pick keeps the question open.
 		/// </summary>
@@ -525,7 +525,7 @@ namespace WinEBP.Subforms
 		{
 			System.Windows.Forms.Button b = (System.Windows.Forms.Button)sender;
 			Scale s = (Scale)(b.Tag);
-			if (answer.Name == s.Name)
+			if (answer.Formula == s.Formula)
 			{
 				questions = questions + 1;
 				Reset();
@@ -546,7 +546,6 @@ namespace WinEBP.Subforms
 		{
 			System.Windows.Forms.Button b = (System.Windows.Forms.Button)sender;
 			Scale s = (Scale)(b.Tag);
-			s = SetScale();
 			s.Play();
 		}
 

@@ -117,8 +117,7 @@ namespace SyriLio.Core
 		
 		
 		/// <summary>
-		/// Only pitches A to F are mapped; any other pitch, or an Alter value not listed, falls
-		/// back to Key.C.
+		/// Maps pitches A to G; an Alter value not listed falls back to Key.C.
 		/// </summary>
 		private Key NoteToKey(Note n)
 		{
@@ -176,6 +175,15 @@ namespace SyriLio.Core
 						case Alter.Flat: k = Key.FF; break;
 						case Alter.Natural: k = Key.F; break;
 						case Alter.Sharp: k = Key.FS; break;
+					}
+					break;
+
+				case Pitch.G:
+					switch (n.Alter)
+					{
+						case Alter.Flat: k = Key.GF; break;
+						case Alter.Natural: k = Key.G; break;
+						case Alter.Sharp: k = Key.GS; break;
 					}
 					break;
 			}

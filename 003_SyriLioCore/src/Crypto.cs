@@ -97,9 +97,8 @@ namespace SyriLio.Core
 
 			// First we are going to open the file streams 
 			FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-			// OpenOrCreate does not truncate, so if the file already exists and is longer, its old
-			// tail bytes stay after the new ciphertext.
-			FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+			// Create replaces an existing file, so no old tail bytes stay after the new ciphertext.
+			FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
  
 			// Then we are going to derive a Key and an Initialization Vector (IV) from the Password.
 			PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, new byte[] {0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c});
@@ -226,9 +225,8 @@ namespace SyriLio.Core
 		{
 			// First we are going to open the file streams 
 			FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-			// OpenOrCreate keeps any old bytes past the end of the new output when the target file
-			// already exists.
-			FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+			// Create replaces an existing target file, so no old bytes stay past the new output.
+			FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
  
 			// Then we are going to derive a Key and an Initialization Vector (IV) from the Password.
 			PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, new byte[] {0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c});

@@ -388,8 +388,8 @@ namespace SyriLio.Core
 		}
 
 		/// <summary>
-		/// Respells flats as sharps for the MIDI event text; Cb and Fb become B# and E# at the same
-		/// octave number, and sharps, naturals and double accidentals fall through to ToString.
+		/// Respells flats as sharps for the MIDI event text; Cb and Fb become B an octave lower and
+		/// E, and sharps, naturals and double accidentals fall through to ToString.
 		/// </summary>
 		private string ToMidiString()
 		{
@@ -406,7 +406,7 @@ namespace SyriLio.Core
 							s="A#"+this.Octave.ToString();
 							break;
 						case Pitch.C:
-							s="B#"+this.Octave.ToString();
+							s="B"+(this.Octave-1).ToString();
 							break;
 						case Pitch.D:
 							s="C#"+this.Octave.ToString();
@@ -415,7 +415,7 @@ namespace SyriLio.Core
 							s="D#"+this.Octave.ToString();
 							break;
 						case Pitch.F:
-							s="E#"+this.Octave.ToString();
+							s="E"+this.Octave.ToString();
 							break;
 						case Pitch.G:
 							s="F#"+this.Octave.ToString();
