@@ -1,7 +1,6 @@
 // Stand-in for Toub.Sound.Midi, a MIDI sequence library that played through the Windows MIDI
 // device. The sequence and its events are real; MidiPlayer.Play stands in for the device and
 // writes the sequence as a standard MIDI file, through NAudio.Midi.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using NAudio.Midi;
