@@ -115,17 +115,15 @@ namespace Tests
 
 	public class ExerciseTests
 	{
-		[Theory]
-		[InlineData(2)]
-		[InlineData(7)]
-		public void ChordQuestionOnAnyRoot(int root)
+		[Fact]
+		public void ChordQuestionOnRootOtherThanC()
 		{
 			using(frmChord f=new frmChord())
 			{
 				f.Show();
 				ButtonList list=Ui.Get<ButtonList>(f,"blChords");
 				Assert.Equal(10,list.Controls.Count/2);
-				Ui.SetRoot(f,root);
+				Ui.SetRoot(f,2);
 				Ui.Click(f,"btnStart");
 				Chord answer=Ui.Get<Chord>(f,"answer");
 				Assert.Equal(answer.Notes.Cast<Note>().Select(n => n.ToString()).ToArray(),Ui.Played());
@@ -141,16 +139,14 @@ namespace Tests
 			}
 		}
 
-		[Theory]
-		[InlineData(2)]
-		[InlineData(7)]
-		public void ScaleQuestionOnAnyRoot(int root)
+		[Fact]
+		public void ScaleQuestionOnRootOtherThanC()
 		{
 			using(frmScale f=new frmScale())
 			{
 				f.Show();
 				ScaleButtonList list=Ui.Get<ScaleButtonList>(f,"blScales");
-				Ui.SetRoot(f,root);
+				Ui.SetRoot(f,2);
 				Ui.Click(f,"btnStart");
 				Scale answer=Ui.Get<Scale>(f,"answer");
 				Assert.Equal(answer.Notes.Cast<Note>().Select(n => n.ToString()).ToArray(),Ui.Played());

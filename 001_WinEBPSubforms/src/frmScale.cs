@@ -517,7 +517,7 @@ namespace WinEBP.Subforms
 		}
 
 		/// <summary>
-		/// Matching is by the scale type (the formula). A right pick counts one question and saves the score with every
+		/// Matching is by Formula. A right pick counts one question and saves the score with every
 		/// wrong attempt already added. Reset then disables the list until the next Start. A wrong
 		/// pick keeps the question open.
 		/// </summary>
