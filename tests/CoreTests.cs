@@ -20,6 +20,8 @@ namespace Tests
 			Assert.Equal("B3",Note.Parse("Cb4").ToString("m"));
 			Assert.Equal("E4",Note.Parse("Fb4").ToString("m"));
 			Assert.Equal("d5",string.Format(new IntervalFormatInfo(),"{0:d}",Interval.d5));
+			Assert.Equal("d5 up 3",string.Format(new IntervalFormatInfo(),"{0:d} {1} {2}",Interval.d5,"up",3));
+			Assert.Contains(Note.Parse("Ab4"),new System.Collections.Generic.HashSet<Note>{Note.Parse("Ab4")});
 			Assert.Throws<Exception>(() => Note.Parse("C"));
 		}
 
@@ -59,6 +61,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FormulasAreReadOnceForCallersAtTheSameTime()
+		{
+			typeof(Engine).GetField("engine",System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Static).SetValue(null,null);
+			Engine[] got=new Engine[4];
+			System.Threading.Barrier barrier=new System.Threading.Barrier(got.Length);
+			System.Threading.Thread[] threads=Enumerable.Range(0,got.Length)
+				.Select(i => new System.Threading.Thread(() => { barrier.SignalAndWait(); got[i]=Engine.GetInstance(); })).ToArray();
+			foreach(System.Threading.Thread t in threads) t.Start();
+			foreach(System.Threading.Thread t in threads) t.Join();
+			Assert.All(got,e => Assert.Same(got[0],e));
+		}
+
+		[Fact]
 		public void FormulaWithNoNameIsRefused()
 		{
 			FormulaCollection formulas=new FormulaCollection();
@@ -88,6 +103,9 @@ namespace Tests
 			Crypto.Encrypt(Path.Combine(dir,"in"),Path.Combine(dir,"enc"),"pw");
 			Crypto.Decrypt(Path.Combine(dir,"enc"),Path.Combine(dir,"out"),"pw");
 			Assert.Equal("some text to keep",File.ReadAllText(Path.Combine(dir,"out")));
+			Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => Crypto.Decrypt(Path.Combine(dir,"enc"),Path.Combine(dir,"out"),"wrong"));
+			File.WriteAllText(Path.Combine(dir,"out"),"free again");
+			File.WriteAllText(Path.Combine(dir,"enc"),"free again");
 			Directory.Delete(dir,true);
 		}
 	}

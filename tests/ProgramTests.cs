@@ -237,6 +237,21 @@ namespace Tests
 			DB.SetScore(score);
 			Assert.Equal(2,Ui.LastWrongCount("Chord"));
 			Assert.Empty(DB.GetQueryDDL("Unknown"));
+
+			// A refused insert reaches the caller, and its attempts go nowhere
+			Finisar.SQLite.SQLiteConnection conn=new Finisar.SQLite.SQLiteConnection(System.Configuration.ConfigurationManager.AppSettings["DBConn"]);
+			conn.Open();
+			new Finisar.SQLite.SQLiteCommand("CREATE TRIGGER Refuse BEFORE INSERT ON Score BEGIN SELECT RAISE(ABORT,'refused'); END",conn).ExecuteNonQuery();
+			try
+			{
+				Assert.ThrowsAny<Exception>(() => DB.SetScore(score));
+			}
+			finally
+			{
+				new Finisar.SQLite.SQLiteCommand("DROP TRIGGER Refuse",conn).ExecuteNonQuery();
+				conn.Close();
+			}
+			Assert.Equal(2,Ui.LastWrongCount("Chord"));
 		}
 
 		[Fact]

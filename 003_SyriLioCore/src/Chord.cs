@@ -110,7 +110,7 @@ namespace SyriLio.Core
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return Notes.GetHashCode ();
 		}
 		
 		

@@ -258,11 +258,19 @@ namespace SyriLio.Core
 
 			} while (bytesRead != 0);
  
-			// close the Cryptostream
-			csEncrypt.Close();
+			// close the Cryptostream; a wrong password or damaged input makes this throw, and
+			// both files are closed anyway
+			try
+			{
+				csEncrypt.Close();
+			}
+			finally
+			{
+				fsOut.Close();
 
-			// close the in stream
-			fsIn.Close();
+				// close the in stream
+				fsIn.Close();
+			}
 		}
 	}
 }

@@ -45,22 +45,29 @@ namespace SyriLio.Core
 		// Runs a SQL Command
 		private static void ExecuteNonQuery(string sql)
 		{
-			// Errors are only traced and never rethrown, so a failed insert or update gives the
-			// caller no sign of failure.
+			// Errors are traced and rethrown, so a failed insert or update reaches the caller; the
+			// connection is closed either way.
+			SQLiteConnection conn = null;
 			try
 			{
-				SQLiteConnection conn = new SQLiteConnection(GetConn());
+				conn = new SQLiteConnection(GetConn());
 				conn.Open();
 				
 				SQLiteCommand cmd = new SQLiteCommand(sql, conn);
 				cmd.ExecuteNonQuery();
-
-				conn.Close();
-				conn.Dispose();
 			}
 			catch (Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex.ToString());
+				throw;
+			}
+			finally
+			{
+				if (conn != null)
+				{
+					conn.Close();
+					conn.Dispose();
+				}
 			}
 		}
 
@@ -104,6 +111,8 @@ namespace SyriLio.Core
 				ButtonListData item = new ButtonListData(reader[0].ToString(), reader[0].ToString(), reader[1].ToString(), 0);
 				al.Add(item);
 			}
+			reader.Close();
+			reader.Dispose();
 
 			return al;
 		}
@@ -120,6 +129,8 @@ namespace SyriLio.Core
 				ButtonListData item = new ButtonListData(reader[0].ToString(), reader[0].ToString(), reader[1].ToString(), 0);
 				al.Add(item);
 			}
+			reader.Close();
+			reader.Dispose();
 
 			return al;
 		}
@@ -151,6 +162,8 @@ namespace SyriLio.Core
 				}
 				formulas.Add(f);
 			}
+			reader.Close();
+			reader.Dispose();
 
 			return formulas;
 		}
@@ -266,6 +279,8 @@ namespace SyriLio.Core
 				a.AltValue = reader["AltValue"].ToString();
 				axis.Add(a);
 			}
+			reader.Close();
+			reader.Dispose();
 			return axis;
 		}
 
@@ -285,6 +300,9 @@ namespace SyriLio.Core
 				yNum++;
 			}
 
+			reader.Close();
+			reader.Dispose();
+
 			reader = ExecuteReader(q.Sql);
 			int xNum = reader.FieldCount;
 
@@ -303,6 +321,8 @@ namespace SyriLio.Core
 			
 				row++;
 			}
+			reader.Close();
+			reader.Dispose();
 
 			// Transpose matrix!
 
@@ -336,6 +356,8 @@ namespace SyriLio.Core
 				ValueDisplayItem vdi = new ValueDisplayItem(reader[0].ToString(), reader[1].ToString());
 				al.Add(vdi);
 			}
+			reader.Close();
+			reader.Dispose();
 
 			return al;
 		}
@@ -351,6 +373,8 @@ namespace SyriLio.Core
 			{
 				al.Add(reader[0].ToString());
 			}
+			reader.Close();
+			reader.Dispose();
 
 			return al;
 		}

@@ -12,6 +12,11 @@ namespace SyriLio.Core
 		/// </summary>
 		private static Engine engine;
 
+		/// <summary>
+		/// One lock shared by every caller of GetInstance.
+		/// </summary>
+		private static Mutex mut = new Mutex();
+
 		public FormulaCollection ChordFormulas = new FormulaCollection();
 		public FormulaCollection ScaleFormulas = new FormulaCollection();
 
@@ -38,13 +43,18 @@ namespace SyriLio.Core
 			// once.
 			if (Engine.engine == null)
 			{
-				Mutex mut = new Mutex();
 				mut.WaitOne();
-				if (Engine.engine == null)
+				try
 				{
-					Engine.engine = new Engine();
+					if (Engine.engine == null)
+					{
+						Engine.engine = new Engine();
+					}
 				}
-				mut.Close();
+				finally
+				{
+					mut.ReleaseMutex();
+				}
 			}
 
 			return Engine.engine;

@@ -10,14 +10,17 @@ namespace SyriLio.Core
 		// IFormatProvider.GetFormat implementation.
 		public object GetFormat(Type formatType)
 		{
-			return this;
+			if (formatType == typeof(ICustomFormatter)) return this;
+			return null;
 		}
 
 		// Format Intervals as PIANO strings
 		public string Format(string format, object arg, IFormatProvider formatProvider)
 		{
-			// Parsed from the text of arg, so arg may be an Interval or its name or number as a
-			// string.
+			// Any other argument, such as a word or a number, is formatted as it would be without
+			// this provider.
+			if (!(arg is Interval))
+				return arg is IFormattable ? ((IFormattable)arg).ToString(format, null) : Convert.ToString(arg);
 			Interval I = (Interval) Enum.Parse(typeof(Interval), arg.ToString());
 			int i = (int) I;
 			string thisFormatted = "";

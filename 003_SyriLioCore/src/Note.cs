@@ -88,7 +88,7 @@ namespace SyriLio.Core
 		/// <returns>bool</returns>
 		public override bool Equals(object obj)
 		{
-			if(obj.GetType()==this.GetType())
+			if(obj!=null && obj.GetType()==this.GetType())
 			{
 				Note n=(Note)obj;
 				if((n.Pitch==this.Pitch)&&(n.Alter==this.Alter)&&(n.Octave==this.Octave))
@@ -116,7 +116,7 @@ namespace SyriLio.Core
 		{
 			if(ignoreOctaves)
 			{
-				if(obj.GetType()==this.GetType())
+				if(obj!=null && obj.GetType()==this.GetType())
 				{
 					Note n=(Note)obj;
 					if((n.Pitch==this.Pitch)&&(n.Alter==this.Alter))
@@ -140,12 +140,12 @@ namespace SyriLio.Core
 		}
 
 		/// <summary>
-		/// Hashing
+		/// Hashing; equal notes have the same pitch, accidental and octave, so the same text
 		/// </summary>
 		/// <returns></returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return this.ToString().GetHashCode();
 		}
 
 		/// <summary>
@@ -469,7 +469,7 @@ namespace SyriLio.Core
 						a=Alter.Natural;
 						break;
 				}
-				// An unrecognised letter is not rejected and leaves the pitch at C.
+				// An unrecognised letter is rejected as a format error.
 				switch(pc)
 				{
 					case "A":
@@ -493,6 +493,8 @@ namespace SyriLio.Core
 					case "G":
 						p=Pitch.G;
 						break;
+					default:
+						throw new FormatException(pc);
 				}
 				Note temp=new Note(p,a,octi);
 				return temp;
@@ -571,9 +573,17 @@ namespace SyriLio.Core
 			return List.Contains(value);
 		}
 
+		/// <summary>
+		/// Built from the notes in order, as Equals compares them
+		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			int h=0;
+			foreach(Note n in this)
+			{
+				h=h*31+n.GetHashCode();
+			}
+			return h;
 		}
 
 		public int Tempo=120;
