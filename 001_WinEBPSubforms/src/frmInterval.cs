@@ -697,7 +697,8 @@ namespace WinEBP.Subforms
 
 				if (rbBoth.Checked)
 				{
-					Random rn = new Random();
+					// The loop's own generator; a new time-seeded one per note can repeat its value.
+					Random rn = ran;
 					double d = rn.NextDouble();
 					if(d > .5)
 						answer.Add(x);
