@@ -274,16 +274,44 @@ namespace Tests
 		{
 			RhythmBar bar=new RhythmBar();
 			KeyPressEventArgs space=new KeyPressEventArgs(' ');
-			Ui.Raise(bar,"OnKeyPress",space);
-			bar.Start();
-			Ui.Raise(bar,"OnKeyPress",space);
-			Ui.Raise(bar,"OnKeyPress",new KeyPressEventArgs('x'));
-			Ui.Raise(bar,"OnKeyPress",space);
-			bar.End();
-			Ui.Raise(bar,"OnKeyPress",space);
+			System.Globalization.CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			// A culture whose decimal separator is a comma
+			System.Threading.Thread.CurrentThread.CurrentCulture=new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Ui.Raise(bar,"OnKeyPress",space);
+				bar.Start();
+				Ui.Raise(bar,"OnKeyPress",space);
+				Ui.Raise(bar,"OnKeyPress",new KeyPressEventArgs('x'));
+				Ui.Raise(bar,"OnKeyPress",space);
+				bar.End();
+				Ui.Raise(bar,"OnKeyPress",space);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture=culture;
+			}
 			Assert.Equal(2,Ui.Get<System.Collections.ArrayList>(bar,"al").Count);
 			bar.Start();
 			Assert.Empty(Ui.Get<System.Collections.ArrayList>(bar,"al"));
+		}
+
+		static void FitsAndReplacesItsRows(Control list, Action<System.Collections.ArrayList> setSource, System.Collections.ArrayList items)
+		{
+			setSource(items);
+			Assert.Equal(new System.Drawing.Size(144,items.Count*28),list.Size);
+			setSource(items.GetRange(0,2));
+			Assert.Equal(4,list.Controls.Count);
+			Assert.Equal(56,list.Height);
+		}
+
+		[Fact]
+		public void ButtonListsFitTheirRowsAndReplaceThemOnANewSource()
+		{
+			ButtonList chords=new ButtonList();
+			FitsAndReplacesItsRows(chords,a => chords.DataSource=a,DB.GetChords());
+			ScaleButtonList scales=new ScaleButtonList();
+			FitsAndReplacesItsRows(scales,a => scales.DataSource=a,DB.GetScales());
 		}
 
 		[Fact]
@@ -291,6 +319,7 @@ namespace Tests
 		{
 			NoteCollection notes=new NoteCollection();
 			notes.Add(Note.Parse("E4"));
+			notes.Add(Note.Parse("A#3"));
 			StaffView staff=new StaffView();
 			staff.RootColor=System.Drawing.Color.Red;
 			staff.DataSource=notes;
@@ -302,8 +331,11 @@ namespace Tests
 				view.Size=new System.Drawing.Size(422,122);
 				System.Drawing.Bitmap b=new System.Drawing.Bitmap(422,122);
 				view.DrawToBitmap(b,new System.Drawing.Rectangle(0,0,b.Width,b.Height));
-				Assert.Contains(Enumerable.Range(0,b.Width*b.Height).Select(i => b.GetPixel(i%b.Width,i/b.Width)),
-					c => c.R>200 && c.G<80 && c.B<80);
+				int[] redColumns=Enumerable.Range(0,b.Width*b.Height).Select(i => new{x=i%b.Width,c=b.GetPixel(i%b.Width,i/b.Width)})
+					.Where(p => p.c.R>200 && p.c.G<80 && p.c.B<80).Select(p => p.x).ToArray();
+				Assert.NotEmpty(redColumns);
+				// The sharp of A#3 is drawn left of the circles, which start at x 45
+				if(view==staff) Assert.Contains(redColumns,x => x<44);
 			}
 
 			NoteSelector selector=new NoteSelector();

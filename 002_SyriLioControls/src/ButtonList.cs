@@ -94,6 +94,8 @@ namespace SyriLio.Controls
 		{			
 			if(this.DataSource!=null)
 			{				
+				// Buttons of an earlier DataSource are disposed, which takes them off the list.
+				while (this.Controls.Count > 0) this.Controls[0].Dispose();
 				int i = 0;
 				// Every item must be a ButtonListData, or the foreach cast throws.
 				foreach(ButtonListData bld in this.DataSource)
@@ -128,6 +130,12 @@ namespace SyriLio.Controls
 					this.Controls.Add(btn);
 					this.Controls.Add(btnPlay);
 					i++;
+				}
+				// The rows are counted now, so AutoSize fits all of them and their play buttons.
+				Count = i;
+				if (AutoSize)
+				{
+					this.Size = new Size(144, Count * 28);
 				}
 			}		
 		}

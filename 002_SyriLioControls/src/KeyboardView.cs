@@ -42,6 +42,11 @@ namespace SyriLio.Controls {
             b = new Bitmap(s);
         }
 
+		protected override void Dispose(bool disposing) {
+			if(disposing) b.Dispose();
+			base.Dispose(disposing);
+		}
+
 		protected override void OnPaint(PaintEventArgs e)  {
             DrawControl(e);
             DrawData(e);

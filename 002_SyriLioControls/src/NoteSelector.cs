@@ -132,7 +132,7 @@ namespace SyriLio.Controls {
 		}
         
         public override string ToString() {
-            return this.cmbKey.SelectedText + this.udOctave.Value;
+            return this.cmbKey.Text + this.udOctave.Value;
         }
 
 		public Key Key

@@ -95,7 +95,7 @@ namespace SyriLio.Controls {
 				if(e.KeyChar==' ') {
                     TimeSpan ts=DateTime.Now-timer;
 
-                    string z = ts.TotalMilliseconds.ToString();
+                    string z = ts.TotalMilliseconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     int indx=z.IndexOf('.');
                     // Cutting the text at '.' drops the fraction, so 1234.567 is stored as 1234.
                     if(indx!=-1)z = z.Substring(0,z.IndexOf('.'));

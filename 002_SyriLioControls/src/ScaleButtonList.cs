@@ -67,7 +67,7 @@ namespace SyriLio.Controls {
 			set
 			{
 				dataSource=value;
-				// AddButtons only appends. Buttons from an earlier DataSource stay in Controls.
+				// AddButtons replaces the buttons of an earlier DataSource.
 				AddButtons();
 			}
 
@@ -106,6 +106,8 @@ namespace SyriLio.Controls {
 		{
 			if(DataSource!=null)
 			{
+				// Buttons of an earlier DataSource are disposed, which takes them off the list.
+				while (this.Controls.Count > 0) this.Controls[0].Dispose();
 				int i=0;
 				
 				// Every item must be a ButtonListData, or the foreach cast throws.
@@ -147,6 +149,10 @@ namespace SyriLio.Controls {
 					this.Controls.Add(br);
 					i++;
 				}
+				// The rows are counted now, so AutoSize fits all of them and their play buttons.
+				Count=i;
+				if(AutoSize)
+					this.Size=new Size(144,Count*28);
 			}
 		}
 

@@ -41,6 +41,11 @@ namespace SyriLio.Controls {
             SetStyle(ControlStyles.AllPaintingInWmPaint,true); //Prevents flickering
         }
 
+		protected override void Dispose(bool disposing) {
+			if(disposing) b.Dispose();
+			base.Dispose(disposing);
+		}
+
 		protected override void OnPaint(PaintEventArgs e) 
         {
             DrawControl(e);
@@ -79,7 +84,7 @@ namespace SyriLio.Controls {
 				p=p-48; //Start Position - C4
                 
 				int x=45; //x-Position
-                int i=p%12;//Einer
+                int i=(p%12+12)%12;//Einer
 				int y=z; //y-Position
 				// Each two semitones move the note up 5 px, plus 5 px once p reaches 5. For
 				// example, p=7 gives y=45-5-15=25.
@@ -97,6 +102,8 @@ namespace SyriLio.Controls {
 				}
 				e.Graphics.DrawEllipse(p1,x,y,10,10);
 				k++;
+				p1.Dispose();
+				b1.Dispose();
 			}
 		}
     }
