@@ -12,7 +12,7 @@ namespace SyriLio.Core
 		/// Backing delegate for KeyChanged; add and remove are synchronized so concurrent
 		/// subscribers do not lose each other.
 		/// </summary>
-		private EventHandler l;				// stored KeyChanged event handler
+		private EventHandler keyChanged;
 		private Key key;
 		private string name;
 		public Formula Formula;
@@ -24,9 +24,9 @@ namespace SyriLio.Core
 		public event EventHandler KeyChanged
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add { l = (EventHandler) System.Delegate.Combine(l, value); }
+			add { keyChanged = (EventHandler) System.Delegate.Combine(keyChanged, value); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove { l = (EventHandler) System.Delegate.Remove(l, value); }
+			remove { keyChanged = (EventHandler) System.Delegate.Remove(keyChanged, value); }
 		}
 
 		public Key Key
@@ -48,9 +48,9 @@ namespace SyriLio.Core
 		protected virtual void OnKeyChanged(EventArgs e) 
 		{
 			// With no subscribers the delegate is null, so it must be checked before the call.
-			if (l != null) 
+			if (keyChanged != null) 
 			{
-				l(this, e);
+				keyChanged(this, e);
 			}
 		}
 
@@ -78,8 +78,7 @@ namespace SyriLio.Core
 			Key = NoteToKey(root);
 			for (int i = 0; i < f.Count; i++)
 			{
-				Note newNote = root.TransposeUp(f[i]);
-				Notes.Add(newNote);
+				Notes.Add(root.TransposeUp(f[i]));
 			}
 		}
 

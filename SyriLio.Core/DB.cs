@@ -85,9 +85,8 @@ namespace SyriLio.Core
 				// CloseConnection ties the connection's life to the reader, so the connection
 				// closes only when the caller closes the reader.
 				SQLiteDataReader dr = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-				cmd = null;
 
-				return (IDataReader)dr;
+				return dr;
 			}
 			catch (Exception ex)
 			{

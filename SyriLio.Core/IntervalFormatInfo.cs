@@ -21,8 +21,7 @@ namespace SyriLio.Core
 			// this provider.
 			if (!(arg is Interval))
 				return arg is IFormattable ? ((IFormattable)arg).ToString(format, null) : Convert.ToString(arg);
-			Interval I = (Interval) Enum.Parse(typeof(Interval), arg.ToString());
-			int i = (int) I;
+			int i = (int) (Interval) arg;
 			string thisFormatted = "";
 
 			// Any format other than "d" gives an empty string.

@@ -54,9 +54,9 @@ namespace SyriLio.Core
 		{			
 			Duration=120;
 			DeltaTime=0;
-			// Round-trips the key through Enum.Parse to get its member name, e.g. "BF"; the first
-			// letter is the pitch and the second, if any, is "F" for flat or "S" for sharp.
-			string k=Enum.Parse(typeof(Key),key.ToString()).ToString();
+			// The key's member name, e.g. "BF": the first letter is the pitch and the second, if
+			// any, is "F" for flat or "S" for sharp.
+			string k=key.ToString();
 
 			// Only the first character is parsed, so every Key member name must start with a Pitch
 			// letter.
@@ -154,8 +154,7 @@ namespace SyriLio.Core
 		/// <returns>String</returns>
 		public override string ToString()
 		{
-			string s="";
-			s=this.Pitch.ToString("g");
+			string s=this.Pitch.ToString("g");
 			switch(this.Alter)
 			{
 				case Alter.Sharp:
@@ -206,7 +205,7 @@ namespace SyriLio.Core
 			tempVal=tempVal%12;
 			// Positions that are not a Pitch value are black keys and always come back spelled as
 			// the lower pitch plus a sharp, e.g. 10 becomes A#, never Bb.
-			if(Enum.IsDefined(typeof(Pitch),(int)tempVal))
+			if(Enum.IsDefined(typeof(Pitch),tempVal))
 			{
 				outPitchInt=tempVal;
 				outAlter=0;
@@ -216,8 +215,7 @@ namespace SyriLio.Core
 				outPitchInt=tempVal-1;
 				outAlter=1;
 			}
-			Note temp=new Note((Pitch)outPitchInt,(Alter)outAlter,outOctave);
-			return temp;
+			return new Note((Pitch)outPitchInt,(Alter)outAlter,outOctave);
 		}
 
 		/// <summary>
@@ -255,7 +253,7 @@ namespace SyriLio.Core
 				outOctave--;
 			}
 			// As in TransposeUp, black-key results are always spelled as sharps.
-			if(Enum.IsDefined(typeof(Pitch),(int)tempVal))
+			if(Enum.IsDefined(typeof(Pitch),tempVal))
 			{
 				outPitchInt=tempVal;
 				outAlter=0;
@@ -265,8 +263,7 @@ namespace SyriLio.Core
 				outPitchInt=tempVal-1;
 				outAlter=1;
 			}
-			Note temp=new Note((Pitch)outPitchInt,(Alter)outAlter,outOctave);
-			return temp;
+			return new Note((Pitch)outPitchInt,(Alter)outAlter,outOctave);
 		}
 
 		private string KeyToString(Key k)
@@ -496,8 +493,7 @@ namespace SyriLio.Core
 					default:
 						throw new FormatException(pc);
 				}
-				Note temp=new Note(p,a,octi);
-				return temp;
+				return new Note(p,a,octi);
 			}
 			catch(Exception ex)
 			{
@@ -592,7 +588,7 @@ namespace SyriLio.Core
 		public byte TimeDenominator=4;
 		public Key Key=Key.C;
 		public Toub.Sound.Midi.GeneralMidiInstruments Instrument=Toub.Sound.Midi.GeneralMidiInstruments.AcousticGrandPiano;
-		private byte Channel=(byte)0;
+		private byte Channel=0;
 		public bool Harmonic=false;
 
 		/// <summary>
@@ -689,17 +685,17 @@ namespace SyriLio.Core
 		{
 			Toub.Sound.Midi.MidiSequence m=new Toub.Sound.Midi.MidiSequence(0,this.Tempo);
 			Toub.Sound.Midi.MidiTrack t=m.AddTrack();
-			t.Events.Add(new Toub.Sound.Midi.TimeSignature(0,this.TimeNumerator,this.TimeDenominator,(byte)24,this.Divisions));
-			t.Events.Add(new Toub.Sound.Midi.KeySignature(0,(Toub.Sound.Midi.Key)0,(Toub.Sound.Midi.Tonality)0));
+			t.Events.Add(new Toub.Sound.Midi.TimeSignature(0,this.TimeNumerator,this.TimeDenominator,24,this.Divisions));
+			t.Events.Add(new Toub.Sound.Midi.KeySignature(0,Toub.Sound.Midi.Key.NoFlatsOrSharps,Toub.Sound.Midi.Tonality.Major));
 			// MIDI tempo is given in microseconds per quarter note: 120 beats per minute gives
 			// 60000000 / 120 = 500000; a Tempo of zero throws.
-			t.Events.Add(new Toub.Sound.Midi.Tempo(0,(int)60000000/this.Tempo));
+			t.Events.Add(new Toub.Sound.Midi.Tempo(0,60000000/this.Tempo));
 			t.Events.Add(new Toub.Sound.Midi.ProgramChange(0,0,Toub.Sound.Midi.GeneralMidiInstruments.AcousticGrandPiano));
 			t.Events.Add(new Toub.Sound.Midi.Controller(0,0,Toub.Sound.Midi.Controllers.EffectControl1Fine,127));
 			t.Events.Add(new Toub.Sound.Midi.Controller(0,0,Toub.Sound.Midi.Controllers.EffectControl1Fine,0));
 
-			t.Events.Add(new Toub.Sound.Midi.TimeSignature(0,System.Convert.ToByte(this.TimeNumerator),System.Convert.ToByte(this.TimeDenominator),(byte)24,(byte)8));
-			t.Events.Add(new Toub.Sound.Midi.KeySignature(0,(Toub.Sound.Midi.Key)0,(Toub.Sound.Midi.Tonality)0));
+			t.Events.Add(new Toub.Sound.Midi.TimeSignature(0,this.TimeNumerator,this.TimeDenominator,24,8));
+			t.Events.Add(new Toub.Sound.Midi.KeySignature(0,Toub.Sound.Midi.Key.NoFlatsOrSharps,Toub.Sound.Midi.Tonality.Major));
 			t.Events.Add(new Toub.Sound.Midi.ProgramChange(0,0,Instrument));
 			this.AddNotes(t);
 			// The end-of-track time is fixed at 10000 regardless of how many notes were added.

@@ -1,5 +1,3 @@
-using System.Runtime .InteropServices ;
-
 namespace SyriLio.Core
 {
 	/// <summary>
@@ -34,8 +32,7 @@ namespace SyriLio.Core
 			// naturals or sharps by TransposeUp.
 			for(int i=0;i<f.Count;i++)
 			{
-				Note temp=root.TransposeUp(f[i]);			
-				Notes.Add(temp);
+				Notes.Add(root.TransposeUp(f[i]));
 			}
 		}
 		
