@@ -138,8 +138,7 @@ namespace SyriLio.Controls
 
 			foreach(Interval interval in this.restrictToScale.Formula)
 			{
-				Interval i = (Interval)interval;
-				switch(i)
+				switch(interval)
 				{
 					case Interval.U:
 						this.btnUnison.Enabled = true;
@@ -682,7 +681,7 @@ namespace SyriLio.Controls
 			this.btnMinorSeventhPlay.Click				+= new System.EventHandler(this.btnMinorSeventhPlay_Click);
 			this.btnMajorSeventhPlay.Click				+= new System.EventHandler(this.btnMajorSeventhPlay_Click);
 			this.btnOctavePlay.Click					+= new System.EventHandler(this.btnOctavePlay_Click);
-			this.btnUnison.MouseEnter					+= new System.EventHandler(this.btnUnison_Enter);
+			this.btnUnison.MouseEnter					+= new System.EventHandler(this.btnUnison_MouseEnter);
 			this.btnMinorSecond.MouseEnter				+= new System.EventHandler(this.btnMinorSecond_MouseEnter);
 			this.btnMajorSecond.MouseEnter				+= new System.EventHandler(this.btnMajorSecond_MouseEnter);
 			this.btnMinorThird.MouseEnter				+= new System.EventHandler(this.btnMinorThird_MouseEnter);
@@ -827,7 +826,7 @@ namespace SyriLio.Controls
 			}
 		}
 		//Mouse enter for interval
-		private void btnUnison_Enter(object sender, System.EventArgs e)
+		private void btnUnison_MouseEnter(object sender, System.EventArgs e)
 		{
 			IntervalEventArgs eventArgs = new IntervalEventArgs(Interval.U);
 			if(this.IntervalEnterEvent != null  ){this.IntervalEnterEvent(this, eventArgs);}

@@ -11,21 +11,21 @@ namespace SyriLio.Controls {
 	/// </summary>
 	public class RhythmBar : Control   {
         private NoteCollection dataSource=new NoteCollection();
-        private DateTime timer;
+        private DateTime startTime;
 		private bool Active = false;
-		ArrayList al = new ArrayList();
+		ArrayList taps = new ArrayList();
         public RhythmBar()  {
             //Control Buttons
-            Button bs = new Button();
-			bs.Text="Start";
-			bs.Click+=new EventHandler(btnStart_Click);
-			bs.Location=new Point(0,0);
-			Button be = new Button();
-			be.Text="End";
-			be.Click+=new EventHandler(btnEnd_Click);
-			be.Location=new Point(80,0);
-			this.Controls.Add(be);
-			this.Controls.Add(bs);
+            Button btnStart = new Button();
+			btnStart.Text="Start";
+			btnStart.Click+=new EventHandler(btnStart_Click);
+			btnStart.Location=new Point(0,0);
+			Button btnEnd = new Button();
+			btnEnd.Text="End";
+			btnEnd.Click+=new EventHandler(btnEnd_Click);
+			btnEnd.Location=new Point(80,0);
+			this.Controls.Add(btnEnd);
+			this.Controls.Add(btnStart);
 
             
             Note an = new Note(Key.C,4);
@@ -47,8 +47,8 @@ namespace SyriLio.Controls {
 		public void Start()	{
             Active = true;
             // Clears the previous taps so each Start begins a new recording.
-            al.Clear();
-            timer=System.DateTime.Now;
+            taps.Clear();
+            startTime=System.DateTime.Now;
 			this.Invalidate();
 		}
 
@@ -62,19 +62,16 @@ namespace SyriLio.Controls {
 		{
 			if(!Active) {
 				// With no taps the loop does not run, so no division by the zero maximum happens.
-				int sm=GetMax(al);
-				double matched=Convert.ToDouble(sm);
+				int max=GetMax(taps);
+				double latest=Convert.ToDouble(max);
 
-				int f=0;
-				foreach(int ms in al) {
-                    double nr=Convert.ToDouble(ms);
+				foreach(int ms in taps) {
+                    double tap=Convert.ToDouble(ms);
                     // For example, taps at 250, 500 and 1000 ms in a 200-px bar give x 49, 99 and
                     // 199.
-                    double x=(nr/matched)*this.Width-1;
-					double ypos = (nr/matched)*this.Height-1;
-					int ix=Convert.ToInt32(x);int by=Convert.ToInt32(ypos);
+                    double x=(tap/latest)*this.Width-1;
+					int ix=Convert.ToInt32(x);
 					e.Graphics.DrawLine(System.Drawing.Pens.Red,ix,30,ix,40);
-					f+=2;
 				}
 			}
 			base.OnPaint(e);
@@ -82,9 +79,9 @@ namespace SyriLio.Controls {
 		
 		private int GetMax(ArrayList al)
 		{
-			int ie = 0;
-			foreach(int nx in al) {if(nx>ie)ie=nx;}
-			return ie;
+			int max = 0;
+			foreach(int ms in al) {if(ms>max)max=ms;}
+			return max;
 		}
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
@@ -93,15 +90,15 @@ namespace SyriLio.Controls {
 			if(Active)
 			{
 				if(e.KeyChar==' ') {
-                    TimeSpan ts=DateTime.Now-timer;
+                    TimeSpan ts=DateTime.Now-startTime;
 
-                    string z = ts.TotalMilliseconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                    int indx=z.IndexOf('.');
+                    string elapsed = ts.TotalMilliseconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    int indx=elapsed.IndexOf('.');
                     // Cutting the text at '.' drops the fraction, so 1234.567 is stored as 1234.
-                    if(indx!=-1)z = z.Substring(0,z.IndexOf('.'));
+                    if(indx!=-1)elapsed = elapsed.Substring(0,elapsed.IndexOf('.'));
 
-                    int ms=int.Parse(z);
-					al.Add(ms);
+                    int ms=int.Parse(elapsed);
+					taps.Add(ms);
 					this.Focus();
 				}
 				base.OnKeyPress (e);

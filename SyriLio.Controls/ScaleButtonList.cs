@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SyriLio.Core;
 using Skybound.VisualStyles;
@@ -27,7 +26,7 @@ namespace SyriLio.Controls {
 		private PlayClickedEventHandler m_OnPlayClick;
 		private ButtonEnteredEventHandler m_OnButtonEnter;
 		#endregion
-		#region EventDeclezz
+		#region EventDeclarations
 		[Category("ButtonList"),Description("TODO.")]
 		public event ButtonClickedEventHandler ButtonClicked
 		{
@@ -134,19 +133,19 @@ namespace SyriLio.Controls {
 					// Only scale buttons raise ButtonEntered. Play buttons do not.
 					btn.MouseEnter+=new EventHandler(this.btn_MouseEnter);
                     //Play Button                    
-					Button br = new Button();
-					visualStyleProvider1.SetVisualStyleSupport(br, true);
+					Button btnPlay = new Button();
+					visualStyleProvider1.SetVisualStyleSupport(btnPlay, true);
                     // The play button reuses the scale button's Name, so only the raised event
                     // tells the two apart.
-                    br.Name = bld.Name;
-					br.Text = "?";
-					br.Tag = s;
-					br.Location = new Point(120, i * 28);
-					br.Width = 24;
-					br.Height = 28;
-					br.Click+=new EventHandler(Play_Click);
+                    btnPlay.Name = bld.Name;
+					btnPlay.Text = "?";
+					btnPlay.Tag = s;
+					btnPlay.Location = new Point(120, i * 28);
+					btnPlay.Width = 24;
+					btnPlay.Height = 28;
+					btnPlay.Click+=new EventHandler(Play_Click);
 					this.Controls.Add(btn);
-					this.Controls.Add(br);
+					this.Controls.Add(btnPlay);
 					i++;
 				}
 				// The rows are counted now, so AutoSize fits all of them and their play buttons.

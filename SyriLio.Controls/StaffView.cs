@@ -77,14 +77,14 @@ namespace SyriLio.Controls {
                     p1 = new System.Drawing.Pen(otherColor);
 					b1=new System.Drawing.SolidBrush(otherColor);
 				}
-                int z=45; //x-Position
+                int z=45; //y-Position of C4
 				
 				int p=a.ToPlanar();
 				// Planar 48 is taken as C4, so p counts semitones above C4.
 				p=p-48; //Start Position - C4
                 
 				int x=45; //x-Position
-                int i=(p%12+12)%12;//Einer
+                int i=(p%12+12)%12;//pitch class
 				int y=z; //y-Position
 				// Each two semitones move the note up 5 px, plus 5 px once p reaches 5. For
 				// example, p=7 gives y=45-5-15=25.

@@ -291,9 +291,9 @@ namespace Tests
 			{
 				System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 			}
-			Assert.Equal(2,Ui.Get<System.Collections.ArrayList>(bar,"al").Count);
+			Assert.Equal(2,Ui.Get<System.Collections.ArrayList>(bar,"taps").Count);
 			bar.Start();
-			Assert.Empty(Ui.Get<System.Collections.ArrayList>(bar,"al"));
+			Assert.Empty(Ui.Get<System.Collections.ArrayList>(bar,"taps"));
 		}
 
 		static void FitsAndReplacesItsRows(Control list, Action<System.Collections.ArrayList> setSource, System.Collections.ArrayList items)
