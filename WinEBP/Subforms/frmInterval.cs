@@ -625,7 +625,7 @@ namespace WinEBP.Subforms
 				// The scale is fixed to the root chosen at selection time, and a later root change
 				// does not rebuild it.
 				Note n = new Note(nsRoot.Key, nsRoot.Octave);
-				Scale s = new Scale(n, engine.ScaleFormulas[scale] as SyriLio.Core.Formula);
+				Scale s = new Scale(n, engine.ScaleFormulas[scale]);
 				intervalView1.RestrictToScale = s;
 			}
 		}
@@ -698,8 +698,7 @@ namespace WinEBP.Subforms
 				if (rbBoth.Checked)
 				{
 					// The loop's own generator; a new time-seeded one per note can repeat its value.
-					Random rn = ran;
-					double d = rn.NextDouble();
+					double d = ran.NextDouble();
 					if(d > .5)
 						answer.Add(x);
 					else
@@ -724,7 +723,7 @@ namespace WinEBP.Subforms
 			// guess holds the root plus each correctly named note, so guess.Count is the index in
 			// answer of the next note to name.
 			int interval = answer[0] - answer[guess.Count];
-			SyriLio.Core.Interval myint = (SyriLio.Core.Interval) Enum.Parse(typeof(SyriLio.Core.Interval), interval.ToString());
+			SyriLio.Core.Interval myint = (SyriLio.Core.Interval) interval;
 			if (e.Interval == myint)
 			{
 				if (intervalView1.IntervalDirection == Direction.Above)

@@ -16,7 +16,7 @@ namespace WinEBP.Subforms
 	{
 		#region Control Definitions
 
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblTask;
 		private System.Windows.Forms.Panel pnlTask;
 		private System.Windows.Forms.Label lblTask2;
 		private System.Windows.Forms.Label lblRoot;
@@ -92,7 +92,7 @@ namespace WinEBP.Subforms
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmScale));
 			this.btnStart = new System.Windows.Forms.Button();
 			this.btnRepeat = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblTask = new System.Windows.Forms.Label();
 			this.pnlTask = new System.Windows.Forms.Panel();
 			this.lblTask2 = new System.Windows.Forms.Label();
 			this.lblRoot = new System.Windows.Forms.Label();
@@ -145,15 +145,15 @@ namespace WinEBP.Subforms
 			this.visualStyleProvider1.SetVisualStyleSupport(this.btnRepeat, true);
 			this.btnRepeat.Click += new System.EventHandler(this.btnRepeat_Click);
 			// 
-			// label1
+			// lblTask
 			// 
-			this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label1.Location = new System.Drawing.Point(8, 0);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(56, 16);
-			this.label1.TabIndex = 39;
-			this.label1.Text = "Task";
-			this.visualStyleProvider1.SetVisualStyleSupport(this.label1, true);
+			this.lblTask.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblTask.Location = new System.Drawing.Point(8, 0);
+			this.lblTask.Name = "lblTask";
+			this.lblTask.Size = new System.Drawing.Size(56, 16);
+			this.lblTask.TabIndex = 39;
+			this.lblTask.Text = "Task";
+			this.visualStyleProvider1.SetVisualStyleSupport(this.lblTask, true);
 			// 
 			// pnlTask
 			// 
@@ -423,7 +423,7 @@ namespace WinEBP.Subforms
 			this.Controls.Add(this.lblOptions);
 			this.Controls.Add(this.btnStart);
 			this.Controls.Add(this.btnRepeat);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lblTask);
 			this.Controls.Add(this.pnlTask);
 			this.Name = "frmScale";
 			this.Text = "Scale";
