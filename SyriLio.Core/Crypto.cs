@@ -240,7 +240,7 @@ namespace SyriLio.Core
 			RijndaelAlg.IV = pdb.GetBytes(16);
  
 			// Create our CryptoStream
-			CryptoStream csEncrypt = new CryptoStream(fsOut, RijndaelAlg.CreateDecryptor(), CryptoStreamMode.Write);
+			CryptoStream csDecrypt = new CryptoStream(fsOut, RijndaelAlg.CreateDecryptor(), CryptoStreamMode.Write);
  
 			// Streams in 4096 byte chunks; the padding is removed only when the CryptoStream is
 			// closed.
@@ -254,7 +254,7 @@ namespace SyriLio.Core
 				bytesRead = fsIn.Read(buffer, 0, bufferLen);
 
 				// decrypt it
-				csEncrypt.Write(buffer, 0, bytesRead);
+				csDecrypt.Write(buffer, 0, bytesRead);
 
 			} while (bytesRead != 0);
  
@@ -262,7 +262,7 @@ namespace SyriLio.Core
 			// both files are closed anyway
 			try
 			{
-				csEncrypt.Close();
+				csDecrypt.Close();
 			}
 			finally
 			{
